@@ -1,9 +1,9 @@
 namespace IXVEVO.SupportFramework.Localization.Example
 {
+    using IXVEVO.SupportFramework.Common.AppProperties;
     using System;
     using System.Collections.Generic;
     using System.Xml;
-    using IXVEVO.SupportFramework.Common.AppProperties;
 
     /// <summary>
     /// Prints the language list and the countries by region for the UI language given as the

@@ -1,8 +1,8 @@
 namespace IXVEVO.SupportFramework.Localization.Tests
 {
+    using IXVEVO.SupportFramework.Common.AppProperties;
     using System.Collections.Generic;
     using System.Linq;
-    using IXVEVO.SupportFramework.Common.AppProperties;
     using Xunit;
 
     /// <summary>
