@@ -77,7 +77,7 @@ namespace IXVEVO.SupportFramework.Localization
             }
             // XPath element names are case-sensitive, so lookups depend on the table using
             // lower-case codes.
-            string str = LanguageCode.ToLower();
+            string str = LanguageCode.ToLowerInvariant();
             CustomerProfileLanguage language = new CustomerProfileLanguage();
             XmlNode languageSection = language.LanguageSection;
             if (languageSection != null)
@@ -87,8 +87,8 @@ namespace IXVEVO.SupportFramework.Localization
                 {
                     return node2.InnerText;
                 }
-                // Unknown codes return the name stored under "en".
-                return GetLanguageByCode("en");
+                // Unknown codes return the name stored under "en", or null when "en" is missing too.
+                return str == "en" ? null : GetLanguageByCode("en");
             }
             return null;
         }
