@@ -60,10 +60,10 @@ namespace IXVEVO.SupportFramework.Localization
             {
                 return null;
             }
-            foreach (XmlNode node2 in languageSection.ChildNodes)
+            foreach (XmlNode languageNode in languageSection.ChildNodes)
             {
                 // Element names are the keys, so a duplicate language element makes Add throw.
-                dataSource.Add(node2.Name, node2.InnerText);
+                dataSource.Add(languageNode.Name, languageNode.InnerText);
             }
             dataSource = dataSource.OrderBy(entry => entry.Value).ToDictionary(pair => pair.Key, pair => pair.Value);
             return dataSource;
@@ -77,18 +77,18 @@ namespace IXVEVO.SupportFramework.Localization
             }
             // XPath element names are case-sensitive, so lookups depend on the table using
             // lower-case codes.
-            string str = LanguageCode.ToLowerInvariant();
+            string code = LanguageCode.ToLowerInvariant();
             CustomerProfileLanguage language = new CustomerProfileLanguage();
             XmlNode languageSection = language.LanguageSection;
             if (languageSection != null)
             {
-                XmlNode node2 = languageSection.SelectSingleNode(str);
-                if (node2 != null)
+                XmlNode languageNode = languageSection.SelectSingleNode(code);
+                if (languageNode != null)
                 {
-                    return node2.InnerText;
+                    return languageNode.InnerText;
                 }
                 // Unknown codes return the name stored under "en", or null when "en" is missing too.
-                return str == "en" ? null : GetLanguageByCode("en");
+                return code == "en" ? null : GetLanguageByCode("en");
             }
             return null;
         }

@@ -64,9 +64,9 @@ namespace IXVEVO.SupportFramework.Localization
                     return null;
                 }
                 List<string> list = new List<string>();
-                foreach (XmlNode node2 in childNodes)
+                foreach (XmlNode regionNode in childNodes)
                 {
-                    list.Add(node2.Name);
+                    list.Add(regionNode.Name);
                 }
                 return list;
             }
@@ -86,9 +86,9 @@ namespace IXVEVO.SupportFramework.Localization
                 }
                 List<string> list = new List<string>();
                 // An existing region with no children yields an empty list, not null.
-                foreach (XmlNode node2 in node.ChildNodes)
+                foreach (XmlNode locationNode in node.ChildNodes)
                 {
-                    list.Add(node2.Name);
+                    list.Add(locationNode.Name);
                 }
                 return list;
             }
