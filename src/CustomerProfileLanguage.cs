@@ -65,8 +65,7 @@ namespace IXVEVO.SupportFramework.Localization
                 // Element names are the keys, so a duplicate language element makes Add throw.
                 dataSource.Add(languageNode.Name, languageNode.InnerText);
             }
-            dataSource = dataSource.OrderBy(entry => entry.Value).ToDictionary(pair => pair.Key, pair => pair.Value);
-            return dataSource;
+            return dataSource.OrderBy(entry => entry.Value).ToDictionary(pair => pair.Key, pair => pair.Value);
         }
 
         public static string GetLanguageByCode(string LanguageCode)
